@@ -12,6 +12,8 @@ public class GameStart : MonoBehaviour
 
     private void OnClick()
     {
+        // A new game starts fresh: with a save at point 4 or later no Desert checkpoint would spawn the player.
+        PlayerPrefs.DeleteAll();
         // The scene name has to match a scene listed in the build settings.
         SceneManager.LoadScene("Desert");
     }
