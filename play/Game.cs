@@ -1,6 +1,7 @@
 // The engine's host part: what a player does (click, hold, touch, leave, wait), each followed by frames of
 // 0.02 s. The play example and the tests drive the game through these.
 using System;
+using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
@@ -75,7 +76,7 @@ public static class Game
     {
         target.SendMessage("OnTrigger" + phase + "2D", player.GetComponent<CapsuleCollider2D>());
         target.SendMessage("OnCollision" + phase + "2D", new Collision2D { gameObject = player });
-        var parts = new System.Collections.Generic.List<GameObject> { player };
+        var parts = new List<GameObject> { player };
         foreach (Transform child in player.transform)
             parts.Add(child.gameObject);
         foreach (var part in parts)

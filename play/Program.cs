@@ -16,9 +16,9 @@ while ((line = Console.ReadLine()) != null)
     var words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
     if (words.Length == 0)
         continue;
-    int frames = words.Length > 2 ? int.Parse(words[2]) : 1;
     try
     {
+        int frames = words.Length > 2 ? int.Parse(words[2]) : 1;
         switch (words[0])
         {
             case "click": Game.Click(words[1]); break;
@@ -30,7 +30,7 @@ while ((line = Console.ReadLine()) != null)
             default: Console.WriteLine("unknown command " + words[0]); break;
         }
     }
-    catch (Exception e) when (e is ArgumentException || e is IndexOutOfRangeException)
+    catch (Exception e) when (e is ArgumentException || e is FormatException || e is IndexOutOfRangeException)
     {
         Console.WriteLine(e.Message);
     }
