@@ -97,7 +97,7 @@ public static class Scenes
         Sprite(lift.stone);
         lift.stone.AddComponent<TTTTT>();
 
-        var platform = Make("FallingPlatform", 25, 0, touchable: true, active: false);
+        var platform = Make("FallingPlatform", touchable: true, active: false);
         platform.AddComponent<FallingPlatform>();
         platform.AddComponent<TargetJoint2D>();
         Make("PlatformSpawner", 25, 0, touchable: true).AddComponent<FallingPlatCreate>().plat = platform;

@@ -10,8 +10,7 @@ public class FallingPlatCreate : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        Instantiate(plat);
-        plat.transform.position = transform.position;
+        Instantiate(plat).transform.position = transform.position;
     }
 
     // Update is called once per frame
@@ -35,8 +34,7 @@ public class FallingPlatCreate : MonoBehaviour
 
     private void re()
     {
-        Instantiate(plat);
-        plat.transform.position = transform.position;
+        Instantiate(plat).transform.position = transform.position;
     }
     #endregion
 }

@@ -27,7 +27,7 @@ public class ShowStory : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // The panel removes itself once i has passed the last line.
+        // Line i is on show; the panel removes itself once a click has passed the last line.
         if (i >= line)
         {
             Destroy(gameObject);
@@ -37,7 +37,8 @@ public class ShowStory : MonoBehaviour
     private void OnClick()
     {
         print("成功点击");
-        logText.text = log[i];
         i++;
+        if (i < line)
+            logText.text = log[i];
     }
 }

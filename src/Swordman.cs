@@ -21,11 +21,11 @@ public class Swordman : PlayerController{
     {
         checkInput();
 
-        // Above speed 30 each axis loses a fixed 0.1 per frame. The cut is not proportional, so
-        // speed comes down gradually over several frames.
+        // Above speed 30 each axis loses a fixed 0.1 of its size per frame (a zero axis goes to -0.1).
+        // The cut is not proportional, so speed comes down gradually over several frames.
         if (m_rigidbody.velocity.magnitude > 30f)
         {
-            m_rigidbody.velocity=new Vector2(m_rigidbody.velocity.x-0.1f, m_rigidbody.velocity.y - 0.1f);
+            m_rigidbody.velocity=new Vector2(m_rigidbody.velocity.x-Mathf.Sign(m_rigidbody.velocity.x)*0.1f, m_rigidbody.velocity.y - Mathf.Sign(m_rigidbody.velocity.y)*0.1f);
         }
     }
 

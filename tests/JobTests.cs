@@ -108,8 +108,9 @@ public class JobTests : GameTest
         var lines = Of<ShowStory>("Story").log;
         Assert.Equal(lines[0], Of<Text>("Text").text);
         Game.Click("Story");
-        Game.Click("Story");
         Assert.Equal(lines[1], Of<Text>("Text").text);
+        Game.Click("Story");
+        Assert.Equal(lines[2], Of<Text>("Text").text);
         Game.Click("Story");
         Assert.Null(GameObject.Find("Story"));
     }
@@ -171,6 +172,7 @@ public class JobTests : GameTest
     {
         Start("Desert");
         var platform = Game.Get("FallingPlatform(Clone)");
+        Assert.Equal(Game.Get("PlatformSpawner").transform.position, platform.transform.position);
         Game.Touch("FallingPlatform(Clone)");
         Game.Wait(1.9f);
         Assert.True(platform.activeInHierarchy);

@@ -84,6 +84,9 @@ public class RuleTests : GameTest
         body.velocity = new Vector2(40, 0);
         Game.Wait(Game.Step);
         Assert.Equal(new Vector2(39.9f, -0.1f), body.velocity);
+        body.velocity = new Vector2(-40, -10);
+        Game.Wait(Game.Step);
+        Assert.Equal(new Vector2(-39.9f, -9.9f), body.velocity);
         body.velocity = new Vector2(20, 0);
         Game.Wait(Game.Step);
         Assert.Equal(new Vector2(20, 0), body.velocity);

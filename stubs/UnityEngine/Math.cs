@@ -70,5 +70,7 @@ namespace UnityEngine
     public static class Mathf
     {
         public static float Clamp(float value, float min, float max) => value < min ? min : value > max ? max : value;
+        // 1 for zero too, as the engine gives it.
+        public static float Sign(float f) => f >= 0 ? 1 : -1;
     }
 }
