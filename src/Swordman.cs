@@ -21,7 +21,7 @@ public class Swordman : PlayerController{
     {
         checkInput();
 
-        // Above speed 30 each axis loses a fixed 0.1 of its size per frame (a zero axis goes to -0.1).
+        // Above speed 30 each axis moves a fixed 0.1 toward zero per frame (a zero axis goes to -0.1).
         // The cut is not proportional, so speed comes down gradually over several frames.
         if (m_rigidbody.velocity.magnitude > 30f)
         {
