@@ -7,18 +7,18 @@ public class FinalEffect : MonoBehaviour
     public GameObject player;
     private int typeAlready;
     private bool alreadyShow = false;
-    private UnityEngine.Experimental.Rendering.Universal.Light2D light;
+    private Light2D light;
     private bool increased = false;
     public GameObject backGround;
-    private UnityEngine.Experimental.Rendering.Universal.Light2D globalLight;
+    private Light2D globalLight;
 
     // Start is called before the first frame update
     void Start()
     {
-        light = GetComponent<UnityEngine.Experimental.Rendering.Universal.Light2D>();
+        light = GetComponent<Light2D>();
         player = GameObject.FindWithTag("Player");
         backGround = GameObject.FindWithTag("BackGround");
-        globalLight = GameObject.FindWithTag("GlobalLight").GetComponent<UnityEngine.Experimental.Rendering.Universal.Light2D>();
+        globalLight = GameObject.FindWithTag("GlobalLight").GetComponent<Light2D>();
     }
 
     // Update is called once per frame

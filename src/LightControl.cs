@@ -6,12 +6,12 @@ public class LightControl : MonoBehaviour
 {
     public GameObject player;
     private PlayerAttributes attributes;
-    private UnityEngine.Experimental.Rendering.Universal.Light2D light;
+    private Light2D light;
 
     // Start is called before the first frame update
     void Start()
     {
-        light = GetComponent<UnityEngine.Experimental.Rendering.Universal.Light2D>();
+        light = GetComponent<Light2D>();
     }
 
     // Update is called once per frame
