@@ -10,7 +10,7 @@ public class ClosePanel : MonoBehaviour
     void Start()
     {
         // The button sits inside the panel it closes, so its parent is that panel.
-        parentPanel = transform.gameObject.transform.parent.gameObject;
+        parentPanel = transform.parent.gameObject;
         GetComponent<Button>().onClick.AddListener(DestroyPanel);
     }
 

@@ -35,8 +35,8 @@ public class GateControl : MonoBehaviour
         if (this.enabled)
         {
             // isStatic is true only when a part sits at either end of its travel, within 0.00001.
-            if (System.Math.Abs(upper.gameObject.transform.localPosition.y - originalUpperPosition.y) < 0.00001
-                || System.Math.Abs(upper.gameObject.transform.localPosition.y - originalUpperPosition.y - maxDistance) < 0.00001)
+            if (System.Math.Abs(upper.transform.localPosition.y - originalUpperPosition.y) < 0.00001
+                || System.Math.Abs(upper.transform.localPosition.y - originalUpperPosition.y - maxDistance) < 0.00001)
             {
                 upper.GetComponent<Status>().isStatic = true;
             } 
@@ -44,8 +44,8 @@ public class GateControl : MonoBehaviour
             {
                 upper.GetComponent<Status>().isStatic = false;
             }
-            if (System.Math.Abs(lower.gameObject.transform.localPosition.y - originalLowerPosition.y) < 0.00001
-                || System.Math.Abs(lower.gameObject.transform.localPosition.y - originalLowerPosition.y + maxDistance) < 0.00001)
+            if (System.Math.Abs(lower.transform.localPosition.y - originalLowerPosition.y) < 0.00001
+                || System.Math.Abs(lower.transform.localPosition.y - originalLowerPosition.y + maxDistance) < 0.00001)
             {
                 lower.GetComponent<Status>().isStatic = true;
             }
@@ -55,14 +55,14 @@ public class GateControl : MonoBehaviour
             }
             // The statuses come from positions before this step's move, so they trail the movement
             // by one call.
-            Vector3 position1 = upper.gameObject.transform.localPosition;
-            Vector3 position2 = lower.gameObject.transform.localPosition;
+            Vector3 position1 = upper.transform.localPosition;
+            Vector3 position2 = lower.transform.localPosition;
 
             // x snaps back to the original each call; with speed 0.08 and distance 1 the gate is
             // fully open after 13 calls.
-            upper.gameObject.transform.localPosition = new Vector2(originalUpperPosition.x,
+            upper.transform.localPosition = new Vector2(originalUpperPosition.x,
                 Mathf.Clamp(position1.y + movingSpeed, originalUpperPosition.y, originalUpperPosition.y + maxDistance));
-            lower.gameObject.transform.localPosition = new Vector2(originalLowerPosition.x,
+            lower.transform.localPosition = new Vector2(originalLowerPosition.x,
                 Mathf.Clamp(position2.y - movingSpeed, originalLowerPosition.y - maxDistance, originalLowerPosition.y));
         }
     }

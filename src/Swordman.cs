@@ -92,11 +92,11 @@ public class Swordman : PlayerController{
             {
                 if(m_Anim.GetCurrentAnimatorStateInfo(0).IsName("Attack"))
                 return;
-               transform.transform.Translate(Vector2.right * m_MoveX * MoveSpeed * Time.deltaTime);
+               transform.Translate(Vector2.right * m_MoveX * MoveSpeed * Time.deltaTime);
             }
             else
             {
-                  transform.transform.Translate(new Vector3(m_MoveX * MoveSpeed *Time.deltaTime, 0, 0));  
+                  transform.Translate(new Vector3(m_MoveX * MoveSpeed *Time.deltaTime, 0, 0));  
             }
 
             if (m_Anim.GetCurrentAnimatorStateInfo(0).IsName("Attack"))
@@ -113,11 +113,11 @@ public class Swordman : PlayerController{
             {
                 if (m_Anim.GetCurrentAnimatorStateInfo(0).IsName("Attack"))
                     return;
-                transform.transform.Translate(Vector2.right * m_MoveX * MoveSpeed * Time.deltaTime);
+                transform.Translate(Vector2.right * m_MoveX * MoveSpeed * Time.deltaTime);
             }
             else
             {
-                transform.transform.Translate(new Vector3(m_MoveX * MoveSpeed * Time.deltaTime, 0, 0));
+                transform.Translate(new Vector3(m_MoveX * MoveSpeed * Time.deltaTime, 0, 0));
             }
             if (m_Anim.GetCurrentAnimatorStateInfo(0).IsName("Attack"))
             {
@@ -147,7 +147,7 @@ public class Swordman : PlayerController{
 
     private void OnCollisionEnter2D(Collision2D other)
     {
-        if (other.gameObject.tag == ("Hurt"))
+        if (other.gameObject.tag == "Hurt")
         {
             m_Anim.Play("Die");
             Debug.Log("死亡成功");

@@ -32,7 +32,6 @@ namespace UnityEngine
         public string tag = "Untagged";
         public bool activeSelf { get; private set; } = true;
         public Transform transform { get; }
-        public GameObject gameObject => this;
         public bool activeInHierarchy =>
             !destroyed && activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 
