@@ -42,102 +42,86 @@ public class Demo_GM : MonoBehaviour
         // grey.
         if (Input.GetKeyUp(KeyCode.A))
         {
-            Color color = new Color32(255, 255, 255, 255);
-            Gm.UIImage[2].color = color;
+            Gm.UIImage[2].color = new Color32(255, 255, 255, 255);
         }
 
         if (Input.GetKeyUp(KeyCode.D))
         {
-            Color color = new Color32(255, 255, 255, 255);
-            Gm.UIImage[3].color = color;
+            Gm.UIImage[3].color = new Color32(255, 255, 255, 255);
         }
 
         if (Input.GetKeyUp(KeyCode.W))
         {
-            Color color = new Color32(255, 255, 255, 255);
-            Gm.UIImage[0].color = color;
+            Gm.UIImage[0].color = new Color32(255, 255, 255, 255);
         }
 
         if (Input.GetKeyUp(KeyCode.S))
         {
-            Color color = new Color32(255, 255, 255, 255);
-            Gm.UIImage[1].color = color;
+            Gm.UIImage[1].color = new Color32(255, 255, 255, 255);
         }
 
         if (Input.GetKeyDown(KeyCode.A))
         {
             // 180 of 255 dims the icon to about 70% brightness to show the key is down.
-            Color color = new Color32(180, 180, 180, 255);
-            Gm.UIImage[2].color = color;
+            Gm.UIImage[2].color = new Color32(180, 180, 180, 255);
         }
 
         if (Input.GetKeyDown(KeyCode.D))
         {
-            Color color = new Color32(180, 180, 180, 255);
-            Gm.UIImage[3].color = color;
+            Gm.UIImage[3].color = new Color32(180, 180, 180, 255);
         }
 
         if (Input.GetKeyDown(KeyCode.W))
         {
-            Color color = new Color32(180, 180, 180, 255);
-            Gm.UIImage[0].color = color;
+            Gm.UIImage[0].color = new Color32(180, 180, 180, 255);
         }
 
         if (Input.GetKeyDown(KeyCode.S))
         {
-            Color color = new Color32(180, 180, 180, 255);
-            Gm.UIImage[1].color = color;
+            Gm.UIImage[1].color = new Color32(180, 180, 180, 255);
         }
 
         if (Input.GetKeyUp(KeyCode.Mouse0))
         {
-            Color color = new Color32(255, 255, 255, 255);
-            Gm.UIImage[4].color = color;
+            Gm.UIImage[4].color = new Color32(255, 255, 255, 255);
         }
 
         if (Input.GetKeyUp(KeyCode.Mouse1))
         {
-            Color color = new Color32(255, 255, 255, 255);
-            Gm.UIImage[5].color = color;
+            Gm.UIImage[5].color = new Color32(255, 255, 255, 255);
         }
 
 
         if (Input.GetKeyDown(KeyCode.Mouse0))
         {
-            Color color = new Color32(180, 180, 180, 255);
-            Gm.UIImage[4].color = color;
+            Gm.UIImage[4].color = new Color32(180, 180, 180, 255);
         }
 
         if (Input.GetKeyDown(KeyCode.Mouse1))
         {
-            Color color = new Color32(180, 180, 180, 255);
-            Gm.UIImage[5].color = color;
+            Gm.UIImage[5].color = new Color32(180, 180, 180, 255);
         }
 
         // 其他
 
         if (Input.GetKeyDown(KeyCode.Alpha1))
         {
-            Color color = new Color32(180, 180, 180, 255);
-            Gm.UIImage[6].color = color;
+            Gm.UIImage[6].color = new Color32(180, 180, 180, 255);
         }
 
         if (Input.GetKeyUp(KeyCode.Alpha1))
         {
-            Color color = new Color32(255, 255, 255, 255);
-            Gm.UIImage[6].color = color;
+            Gm.UIImage[6].color = new Color32(255, 255, 255, 255);
         }
 
         if (Input.GetKeyDown(KeyCode.Space))
         {
-            Color color = new Color32(180, 180, 180, 255);
-            Gm.UIImage[7].color = color;
+            Gm.UIImage[7].color = new Color32(180, 180, 180, 255);
         }
 
         if (Input.GetKeyUp(KeyCode.Space))
         {
-            Color color = new Color32(255, 255, 255, 255);
-            Gm.UIImage[7].color = color;
+            Gm.UIImage[7].color = new Color32(255, 255, 255, 255);
         }
     }
 

@@ -55,15 +55,12 @@ public class GateControl : MonoBehaviour
             }
             // The statuses come from positions before this step's move, so they trail the movement
             // by one call.
-            Vector3 position1 = upper.transform.localPosition;
-            Vector3 position2 = lower.transform.localPosition;
-
             // x snaps back to the original each call; with speed 0.08 and distance 1 the gate is
             // fully open after 13 calls.
             upper.transform.localPosition = new Vector2(originalUpperPosition.x,
-                Mathf.Clamp(position1.y + movingSpeed, originalUpperPosition.y, originalUpperPosition.y + maxDistance));
+                Mathf.Clamp(upper.transform.localPosition.y + movingSpeed, originalUpperPosition.y, originalUpperPosition.y + maxDistance));
             lower.transform.localPosition = new Vector2(originalLowerPosition.x,
-                Mathf.Clamp(position2.y - movingSpeed, originalLowerPosition.y - maxDistance, originalLowerPosition.y));
+                Mathf.Clamp(lower.transform.localPosition.y - movingSpeed, originalLowerPosition.y - maxDistance, originalLowerPosition.y));
         }
     }
 
