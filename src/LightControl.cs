@@ -34,22 +34,22 @@ public class LightControl : MonoBehaviour
             // Views 0 to 2 leave the global light black; views 3, 4 and 5 make it red, green and
             // blue.
             case 0:
-                light.color = new Color(0f, 0f, 0f);
+                light.color = Color.black;
                 break;
             case 1:
-                light.color = new Color(0f, 0f, 0f);
+                light.color = Color.black;
                 break;
             case 2:
-                light.color = new Color(0f, 0f, 0f);
+                light.color = Color.black;
                 break;
             case 3:
-                light.color = new Color(1f, 0f, 0f);
+                light.color = Color.red;
                 break;
             case 4:
-                light.color = new Color(0f, 1f, 0f);
+                light.color = Color.green;
                 break;
             case 5:
-                light.color = new Color(0f, 0f, 1f);
+                light.color = Color.blue;
                 break;
             case 6:
                 CollectAll();
@@ -61,6 +61,6 @@ public class LightControl : MonoBehaviour
     public void CollectAll()
     {
         // Pure white, used once every mode is collected.
-        light.color = new Color(1f, 1f, 1f);
+        light.color = Color.white;
     }
 }

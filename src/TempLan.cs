@@ -36,6 +36,6 @@ public class TempLan : MonoBehaviour
     void disappear()
     {
         GetComponent<BoxCollider2D>().enabled = false;
-        land.transform.localScale = new Vector3(0, 0, 0);
+        land.transform.localScale = Vector3.zero;
     }
 }

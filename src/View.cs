@@ -64,6 +64,6 @@ public class View : MonoBehaviour
     void HideTips()
     {
         canPickUp = false;
-        TipsUI.transform.localScale = new Vector3(0, 0, 0);
+        TipsUI.transform.localScale = Vector3.zero;
     }
 }

@@ -32,6 +32,8 @@ namespace UnityEngine
             this.z = z;
         }
 
+        public static Vector3 zero => new Vector3(0, 0, 0);
+
         public static Vector3 operator +(Vector3 a, Vector3 b) => new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
         public static Vector3 operator -(Vector3 a, Vector3 b) => new Vector3(a.x - b.x, a.y - b.y, a.z - b.z);
         public override string ToString() => $"({x:F2}, {y:F2}, {z:F2})";
@@ -48,6 +50,12 @@ namespace UnityEngine
             this.b = b;
             this.a = a;
         }
+
+        public static Color black => new Color(0, 0, 0);
+        public static Color red => new Color(1, 0, 0);
+        public static Color green => new Color(0, 1, 0);
+        public static Color blue => new Color(0, 0, 1);
+        public static Color white => new Color(1, 1, 1);
 
         public override string ToString() => $"RGBA({r:F3}, {g:F3}, {b:F3}, {a:F3})";
     }
