@@ -27,12 +27,12 @@ public class FallingPlatCreate : MonoBehaviour
         {
             // Each player entry queues a new platform after alivetime seconds, and repeated
             // entries queue more than one.
-            Invoke("re", alivetime);
+            Invoke("recreate", alivetime);
         }
     }
     
 
-    private void re()
+    private void recreate()
     {
         Instantiate(plat).transform.position = transform.position;
     }
