@@ -78,7 +78,7 @@ public static class Scenes
         orb.needViewType = orbMode;
         orb.story = story;
         orb.TipsUI = Make("Tips", parent: orb.gameObject);
-        orb.TipsUI.transform.localScale = new Vector3(0, 0, 0);
+        orb.TipsUI.transform.localScale = Vector3.zero;
 
         var gate = Make("Gate", 15, 0, touchable: true).AddComponent<GateControl>();
         gate.upper = Make("Upper", 0, 1, gate.gameObject);

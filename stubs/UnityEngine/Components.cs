@@ -32,7 +32,7 @@ namespace UnityEngine
     /// <summary>In view of the camera from its object's first frame, which then gets OnBecameVisible.</summary>
     public class SpriteRenderer : Component
     {
-        public Color color = new Color(1f, 1f, 1f);
+        public Color color = Color.white;
         public Sprite sprite;
     }
 

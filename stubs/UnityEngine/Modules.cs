@@ -21,7 +21,7 @@ namespace UnityEngine.UI
 
     public class Image : Behaviour
     {
-        public Color color = new Color(1f, 1f, 1f);
+        public Color color = Color.white;
     }
 
     public class Text : Behaviour
@@ -66,7 +66,7 @@ namespace UnityEngine.Experimental.Rendering.Universal
 {
     public class Light2D : Behaviour
     {
-        public Color color = new Color(1f, 1f, 1f);
+        public Color color = Color.white;
         public float intensity = 1f;
     }
 }
